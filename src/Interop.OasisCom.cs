@@ -134,6 +134,23 @@ namespace Interop.OasisCom
     }
 
     /// <summary>
+    /// ISessionSelector Interface
+    /// </summary>
+    public interface ISessionSelector
+    {
+    }
+
+    /// <summary>
+    /// RegistrationManager Interface
+    /// </summary>
+    [ComImport()]
+    [Guid("00000001-05EE-4CFB-8A83-866757277A66")]
+    [CoClass(typeof(RegistrationManagerClass))]
+    public interface RegistrationManager : IRegistrationManager, DRegistrationManagerEvents_Event
+    {
+    }
+
+    /// <summary>
     /// RegistrationManagerClass Coclass
     /// </summary>
     [ComImport()]
@@ -339,6 +356,71 @@ namespace Interop.OasisCom
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool Hide();
+
+        /// <summary>
+        /// SafeToClose Event
+        /// </summary>
+        public virtual extern event DRegistrationManagerEvents_SafeToCloseEventHandler SafeToClose;
+
+        /// <summary>
+        /// ListChanged Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_ListChangedEventHandler ListChanged;
+
+        /// <summary>
+        /// EntryAdded Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_EntryAddedEventHandler EntryAdded;
+
+        /// <summary>
+        /// EntryRemoved Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_EntryRemovedEventHandler EntryRemoved;
+
+        /// <summary>
+        /// EntryChanged Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_EntryChangedEventHandler EntryChanged;
+
+        /// <summary>
+        /// EntryChangedAt Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_EntryChangedAtEventHandler EntryChangedAt;
+
+        /// <summary>
+        /// ListCleared Event
+        /// </summary>
+        public virtual extern event DSharedDataEvents_ListClearedEventHandler ListCleared;
+
+        /// <summary>
+        /// PersistentListChanged Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentListChangedEventHandler PersistentListChanged;
+
+        /// <summary>
+        /// PersistentEntryAdded Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentEntryAddedEventHandler PersistentEntryAdded;
+
+        /// <summary>
+        /// PersistentEntryRemoved Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentEntryRemovedEventHandler PersistentEntryRemoved;
+
+        /// <summary>
+        /// PersistentEntryChanged Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentEntryChangedEventHandler PersistentEntryChanged;
+
+        /// <summary>
+        /// PersistentEntryChangedAt Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentEntryChangedAtEventHandler PersistentEntryChangedAt;
+
+        /// <summary>
+        /// PersistentListCleared Event
+        /// </summary>
+        public virtual extern event DPersistentSharedDataEvents_PersistentListClearedEventHandler PersistentListCleared;
     }
 }
 #pragma warning restore CS1591, CS0108

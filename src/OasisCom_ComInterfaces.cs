@@ -73,6 +73,27 @@ namespace Interop.OasisCom
     public delegate void DPersistentSharedDataEvents_PersistentListClearedEventHandler();
 
     /// <summary>
+    /// Managed events of DPersistentSharedDataEvents; the runtime routes them to DPersistentSharedDataEvents_EventProvider.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DPersistentSharedDataEvents), typeof(DPersistentSharedDataEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
+    [ComVisible(false)]
+    public interface DPersistentSharedDataEvents_Event
+    {
+        event DPersistentSharedDataEvents_PersistentListChangedEventHandler PersistentListChanged;
+
+        event DPersistentSharedDataEvents_PersistentEntryAddedEventHandler PersistentEntryAdded;
+
+        event DPersistentSharedDataEvents_PersistentEntryRemovedEventHandler PersistentEntryRemoved;
+
+        event DPersistentSharedDataEvents_PersistentEntryChangedEventHandler PersistentEntryChanged;
+
+        event DPersistentSharedDataEvents_PersistentEntryChangedAtEventHandler PersistentEntryChangedAt;
+
+        event DPersistentSharedDataEvents_PersistentListClearedEventHandler PersistentListCleared;
+    }
+
+    /// <summary>
     /// Connects managed handlers to the COM connection point that the PersistentSharedData object
     /// exposes for DPersistentSharedDataEvents. Each added handler gets its own sink helper and its
     /// own Advise cookie, so one server event reaches every handler subscribed to it. All add and
@@ -525,8 +546,47 @@ namespace Interop.OasisCom
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Subscribing through DPersistentSharedDataEvents_Event calls the add and remove methods above.
+        /// </summary>
+        event DPersistentSharedDataEvents_PersistentListChangedEventHandler DPersistentSharedDataEvents_Event.PersistentListChanged
+        {
+            add { add_PersistentListChanged(value); }
+            remove { remove_PersistentListChanged(value); }
+        }
+
+        event DPersistentSharedDataEvents_PersistentEntryAddedEventHandler DPersistentSharedDataEvents_Event.PersistentEntryAdded
+        {
+            add { add_PersistentEntryAdded(value); }
+            remove { remove_PersistentEntryAdded(value); }
+        }
+
+        event DPersistentSharedDataEvents_PersistentEntryRemovedEventHandler DPersistentSharedDataEvents_Event.PersistentEntryRemoved
+        {
+            add { add_PersistentEntryRemoved(value); }
+            remove { remove_PersistentEntryRemoved(value); }
+        }
+
+        event DPersistentSharedDataEvents_PersistentEntryChangedEventHandler DPersistentSharedDataEvents_Event.PersistentEntryChanged
+        {
+            add { add_PersistentEntryChanged(value); }
+            remove { remove_PersistentEntryChanged(value); }
+        }
+
+        event DPersistentSharedDataEvents_PersistentEntryChangedAtEventHandler DPersistentSharedDataEvents_Event.PersistentEntryChangedAt
+        {
+            add { add_PersistentEntryChangedAt(value); }
+            remove { remove_PersistentEntryChangedAt(value); }
+        }
+
+        event DPersistentSharedDataEvents_PersistentListClearedEventHandler DPersistentSharedDataEvents_Event.PersistentListCleared
+        {
+            add { add_PersistentListCleared(value); }
+            remove { remove_PersistentListCleared(value); }
         }
     }
 
@@ -556,6 +616,17 @@ namespace Interop.OasisCom
     [ComVisible(false)]
     public delegate void DRegistrationManagerEvents_SafeToCloseEventHandler(
                     ref short result, ref short UserInformed);
+
+    /// <summary>
+    /// Managed events of DRegistrationManagerEvents; the runtime routes them to DRegistrationManagerEvents_EventProvider.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DRegistrationManagerEvents), typeof(DRegistrationManagerEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
+    [ComVisible(false)]
+    public interface DRegistrationManagerEvents_Event
+    {
+        event DRegistrationManagerEvents_SafeToCloseEventHandler SafeToClose;
+    }
 
     /// <summary>
     /// Events interface for the SharedData object
@@ -624,6 +695,27 @@ namespace Interop.OasisCom
     public delegate void DSharedDataEvents_EntryChangedAtEventHandler([System.Runtime.InteropServices.InAttribute()] System.Int32 position);
     [ComVisible(false)]
     public delegate void DSharedDataEvents_ListClearedEventHandler();
+
+    /// <summary>
+    /// Managed events of DSharedDataEvents; the runtime routes them to DSharedDataEvents_EventProvider.
+    /// </summary>
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DSharedDataEvents), typeof(DSharedDataEvents_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
+    [ComVisible(false)]
+    public interface DSharedDataEvents_Event
+    {
+        event DSharedDataEvents_ListChangedEventHandler ListChanged;
+
+        event DSharedDataEvents_EntryAddedEventHandler EntryAdded;
+
+        event DSharedDataEvents_EntryRemovedEventHandler EntryRemoved;
+
+        event DSharedDataEvents_EntryChangedEventHandler EntryChanged;
+
+        event DSharedDataEvents_EntryChangedAtEventHandler EntryChangedAt;
+
+        event DSharedDataEvents_ListClearedEventHandler ListCleared;
+    }
 
     /// <summary>
     /// Interface for the module manager COM object
