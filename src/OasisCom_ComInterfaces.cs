@@ -73,7 +73,8 @@ namespace Interop.OasisCom
     public delegate void DPersistentSharedDataEvents_PersistentListClearedEventHandler();
 
     /// <summary>
-    /// Managed events of DPersistentSharedDataEvents; the runtime routes them to DPersistentSharedDataEvents_EventProvider.
+    /// Managed events of DPersistentSharedDataEvents; the runtime routes them to
+    /// DPersistentSharedDataEvents_EventProvider.
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DPersistentSharedDataEvents), typeof(DPersistentSharedDataEvents_EventProvider))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
@@ -551,7 +552,8 @@ namespace Interop.OasisCom
         }
 
         /// <summary>
-        /// Subscribing through DPersistentSharedDataEvents_Event calls the add and remove methods above.
+        /// Subscribing through DPersistentSharedDataEvents_Event calls the add and remove methods
+        /// above.
         /// </summary>
         event DPersistentSharedDataEvents_PersistentListChangedEventHandler DPersistentSharedDataEvents_Event.PersistentListChanged
         {
@@ -618,7 +620,8 @@ namespace Interop.OasisCom
                     ref short result, ref short UserInformed);
 
     /// <summary>
-    /// Managed events of DRegistrationManagerEvents; the runtime routes them to DRegistrationManagerEvents_EventProvider.
+    /// Managed events of DRegistrationManagerEvents; the runtime routes them to
+    /// DRegistrationManagerEvents_EventProvider.
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DRegistrationManagerEvents), typeof(DRegistrationManagerEvents_EventProvider))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
@@ -697,7 +700,8 @@ namespace Interop.OasisCom
     public delegate void DSharedDataEvents_ListClearedEventHandler();
 
     /// <summary>
-    /// Managed events of DSharedDataEvents; the runtime routes them to DSharedDataEvents_EventProvider.
+    /// Managed events of DSharedDataEvents; the runtime routes them to
+    /// DSharedDataEvents_EventProvider.
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(DSharedDataEvents), typeof(DSharedDataEvents_EventProvider))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
