@@ -150,6 +150,36 @@ namespace Interop.OasisCom
 			// IConnectionPointContainer.
 			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container, false);
 		}
+		/// <summary>
+		/// Unadvises every sink still listed and releases the connection point; Dispose runs it
+		/// through Object.Finalize.
+		/// </summary>
+		~DRegistrationManagerEvents_EventProvider()
+		{
+			try
+			{
+				Monitor.Enter(this);
+				bool flag = this.m_ConnectionPoint != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					for (int num = 0; num < count; num++)
+					{
+						DRegistrationManagerEvents_SinkHelper sinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(this.m_ConnectionPoint);
+				}
+			}
+			catch (Exception)
+			{
+				// A finalizer must not throw.
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
 		public void Dispose()
 		{
 			// Calls Object.Finalize through reflection, then suppresses finalization so it does

@@ -528,7 +528,37 @@ namespace Interop.OasisCom
 			this.m_wkConnectionPointContainer = new WeakReference((IConnectionPointContainer)container, false);
 		}
 		/// <summary>
-		/// Dispose invokes Object.Finalize directly and then suppresses the finalizer.
+		/// Unadvises every sink still listed and releases the connection point; Dispose runs it
+		/// through Object.Finalize.
+		/// </summary>
+		~DSharedDataEvents_EventProvider()
+		{
+			try
+			{
+				Monitor.Enter(this);
+				bool flag = this.m_ConnectionPoint != null;
+				if (flag)
+				{
+					int count = this.m_aEventSinkHelpers.Count;
+					for (int num = 0; num < count; num++)
+					{
+						DSharedDataEvents_SinkHelper sinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(this.m_ConnectionPoint);
+				}
+			}
+			catch (Exception)
+			{
+				// A finalizer must not throw.
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
+		}
+		/// <summary>
+		/// Dispose runs the finalizer above through Object.Finalize and then suppresses it.
 		/// </summary>
 		public void Dispose()
 		{

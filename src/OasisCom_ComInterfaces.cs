@@ -542,6 +542,34 @@ namespace Interop.OasisCom
         }
 
         /// <summary>
+        /// The cleanup that Dispose runs through Object.Finalize: unadvises every sink still
+        /// listed and releases the connection point.
+        /// </summary>
+        ~DPersistentSharedDataEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if ((m_ConnectionPoint != null))
+                    {
+                        int count = m_aEventSinkHelpers.Count;
+                        for (int index = 0; (index < count); index = (index + 1))
+                        {
+                            DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                            m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception)
+                {
+                    // A finalizer must not throw.
+                }
+            }
+        }
+
+        /// <summary>
         /// Suppresses finalization after the explicit cleanup, so the same cleanup does not run a
         /// second time on the finalizer thread.
         /// </summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Interop.OasisCom;
 using RegistrationServer;
@@ -88,6 +89,31 @@ namespace Interop.OasisCom.Tests
             Assert.True(m_Server.CloseApplication());
             Assert.False(m_Server.IsOasisRunning());
             Assert.Equal(new[] { "SafeToClose 1 0" }, m_Received);
+        }
+
+        /// <summary>
+        /// The runtime disposes each provider when the caller releases the server; from then on no
+        /// handler is called.
+        /// </summary>
+        [Fact]
+        public void DisposingEachProviderDisconnectsItsHandlers()
+        {
+            DSharedDataEvents_Event sharedData = m_Server.Events<DSharedDataEvents_Event>();
+            DPersistentSharedDataEvents_Event persistentData = m_Server.Events<DPersistentSharedDataEvents_Event>();
+            DRegistrationManagerEvents_Event registration = m_Server.Events<DRegistrationManagerEvents_Event>();
+            sharedData.EntryAdded += key => m_Received.Add("EntryAdded " + key);
+            sharedData.ListChanged += () => m_Received.Add("ListChanged");
+            persistentData.PersistentEntryAdded += key => m_Received.Add("PersistentEntryAdded " + key);
+            registration.SafeToClose += (ref short result, ref short userInformed) => result = 0;
+
+            ((IDisposable)sharedData).Dispose();
+            ((IDisposable)persistentData).Dispose();
+            ((IDisposable)registration).Dispose();
+            m_Server.SetAt("a", "1");
+            m_Server.PersistentSetAt("b", "2");
+
+            Assert.True(m_Server.CanClose());
+            Assert.Empty(m_Received);
         }
     }
 }
