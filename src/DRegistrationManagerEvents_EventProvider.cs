@@ -53,7 +53,7 @@ namespace Interop.OasisCom
 			});
 			IConnectionPointContainer connectionPointContainer = (IConnectionPointContainer)this.m_wkConnectionPointContainer.Target;
 			connectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-			this.m_ConnectionPoint = (connectionPoint as IConnectionPoint);
+			this.m_ConnectionPoint = connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		/// <summary>
@@ -67,8 +67,7 @@ namespace Interop.OasisCom
 				// Locks on the instance; Enter inside try means Exit in finally runs even when
 				// Enter was reached.
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -95,8 +94,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -106,13 +104,11 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dregistrationManagerEvents_SinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dregistrationManagerEvents_SinkHelper.m_SafeToCloseDelegate != null;
-							if (flag2)
+							if (dregistrationManagerEvents_SinkHelper.m_SafeToCloseDelegate != null)
 							{
 								// Delegate equality compares target and method, so a new delegate
 								// over the same method still matches.
-								bool value = dregistrationManagerEvents_SinkHelper.m_SafeToCloseDelegate.Equals(handler);
-								if (value)
+								if (dregistrationManagerEvents_SinkHelper.m_SafeToCloseDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -129,8 +125,7 @@ namespace Interop.OasisCom
 						this.m_ConnectionPoint.Unadvise(dregistrationManagerEvents_SinkHelper.m_dwCookie);
 						// count is taken before RemoveAt; count 1 means the list is now empty, so
 						// the connection point is released and the next add re-runs Init.
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -159,8 +154,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint != null;
-				if (flag)
+				if (this.m_ConnectionPoint != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int num = 0; num < count; num++)

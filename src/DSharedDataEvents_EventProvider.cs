@@ -51,7 +51,7 @@ namespace Interop.OasisCom
 			// Throws if the container has been collected, since Target is then null.
 			IConnectionPointContainer connectionPointContainer = (IConnectionPointContainer)this.m_wkConnectionPointContainer.Target;
 			connectionPointContainer.FindConnectionPoint(ref guid, out connectionPoint);
-			this.m_ConnectionPoint = (connectionPoint as IConnectionPoint);
+			this.m_ConnectionPoint = connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		/// <summary>
@@ -62,8 +62,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -90,8 +89,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					// Count is read once, before any removal, and reused for the last-sink check.
 					int count = this.m_aEventSinkHelpers.Count;
@@ -102,11 +100,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_ListChangedDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_ListChangedDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_ListChangedDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_ListChangedDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -123,8 +119,7 @@ namespace Interop.OasisCom
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						// Example: with sinks for ListChanged and EntryAdded, count is 2, so the
 						// connection point stays; removing the second then releases it.
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							// Released only when the whole list, for every event, becomes empty.
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
@@ -147,8 +142,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -172,8 +166,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -183,11 +176,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_EntryAddedDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_EntryAddedDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_EntryAddedDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_EntryAddedDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -200,8 +191,7 @@ namespace Interop.OasisCom
 						}
 						this.m_aEventSinkHelpers.RemoveAt(num);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -223,8 +213,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -248,8 +237,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -259,11 +247,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_EntryRemovedDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_EntryRemovedDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_EntryRemovedDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_EntryRemovedDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -276,8 +262,7 @@ namespace Interop.OasisCom
 						}
 						this.m_aEventSinkHelpers.RemoveAt(num);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -299,8 +284,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -324,8 +308,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -335,11 +318,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_EntryChangedDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_EntryChangedDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_EntryChangedDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_EntryChangedDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -352,8 +333,7 @@ namespace Interop.OasisCom
 						}
 						this.m_aEventSinkHelpers.RemoveAt(num);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -375,8 +355,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -401,8 +380,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -412,11 +390,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -429,8 +405,7 @@ namespace Interop.OasisCom
 						}
 						this.m_aEventSinkHelpers.RemoveAt(num);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -452,8 +427,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint == null;
-				if (flag)
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -477,8 +451,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_aEventSinkHelpers != null;
-				if (flag)
+				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					int num = 0;
@@ -488,11 +461,9 @@ namespace Interop.OasisCom
 						while (true)
 						{
 							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
-							bool flag2 = dshareddataEvents_SinkHelper.m_ListClearedDelegate != null;
-							if (flag2)
+							if (dshareddataEvents_SinkHelper.m_ListClearedDelegate != null)
 							{
-								bool value = dshareddataEvents_SinkHelper.m_ListClearedDelegate.Equals(handler);
-								if (value)
+								if (dshareddataEvents_SinkHelper.m_ListClearedDelegate.Equals(handler))
 								{
 									break;
 								}
@@ -505,8 +476,7 @@ namespace Interop.OasisCom
 						}
 						this.m_aEventSinkHelpers.RemoveAt(num);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
-						bool flag3 = count <= 1;
-						if (flag3)
+						if (count <= 1)
 						{
 							Marshal.ReleaseComObject(this.m_ConnectionPoint);
 							this.m_ConnectionPoint = null;
@@ -536,8 +506,7 @@ namespace Interop.OasisCom
 			try
 			{
 				Monitor.Enter(this);
-				bool flag = this.m_ConnectionPoint != null;
-				if (flag)
+				if (this.m_ConnectionPoint != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
 					for (int num = 0; num < count; num++)
