@@ -97,13 +97,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DRegistrationManagerEvents_SinkHelper dregistrationManagerEvents_SinkHelper;
 						while (true)
 						{
-							dregistrationManagerEvents_SinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dregistrationManagerEvents_SinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dregistrationManagerEvents_SinkHelper.m_SafeToCloseDelegate != null)
 							{
 								// Delegate equality compares target and method, so a new delegate
@@ -113,15 +113,15 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
 						// Removed from the list before Unadvise, so a throwing Unadvise still
 						// leaves the sink unlisted.
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dregistrationManagerEvents_SinkHelper.m_dwCookie);
 						// count is taken before RemoveAt; count 1 means the list is now empty, so
 						// the connection point is released and the next add re-runs Init.
@@ -157,9 +157,9 @@ namespace Interop.OasisCom
 				if (this.m_ConnectionPoint != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					for (int num = 0; num < count; num++)
+					for (int index = 0; index < count; index++)
 					{
-						DRegistrationManagerEvents_SinkHelper sinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						DRegistrationManagerEvents_SinkHelper sinkHelper = (DRegistrationManagerEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 					}
 					Marshal.ReleaseComObject(this.m_ConnectionPoint);

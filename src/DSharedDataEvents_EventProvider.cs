@@ -93,13 +93,13 @@ namespace Interop.OasisCom
 				{
 					// Count is read once, before any removal, and reused for the last-sink check.
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_ListChangedDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_ListChangedDelegate.Equals(handler))
@@ -107,15 +107,15 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
 						// Only the first match is removed; a handler added twice needs two
 						// removes.
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						// Example: with sinks for ListChanged and EntryAdded, count is 2, so the
 						// connection point stays; removing the second then releases it.
@@ -169,13 +169,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_EntryAddedDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_EntryAddedDelegate.Equals(handler))
@@ -183,13 +183,13 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						if (count <= 1)
 						{
@@ -240,13 +240,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_EntryRemovedDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_EntryRemovedDelegate.Equals(handler))
@@ -254,13 +254,13 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						if (count <= 1)
 						{
@@ -311,13 +311,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_EntryChangedDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_EntryChangedDelegate.Equals(handler))
@@ -325,13 +325,13 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						if (count <= 1)
 						{
@@ -383,13 +383,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_EntryChangedAtDelegate.Equals(handler))
@@ -397,13 +397,13 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						if (count <= 1)
 						{
@@ -454,13 +454,13 @@ namespace Interop.OasisCom
 				if (this.m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					int num = 0;
-					if (num < count)
+					int index = 0;
+					if (index < count)
 					{
 						DSharedDataEvents_SinkHelper dshareddataEvents_SinkHelper;
 						while (true)
 						{
-							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+							dshareddataEvents_SinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 							if (dshareddataEvents_SinkHelper.m_ListClearedDelegate != null)
 							{
 								if (dshareddataEvents_SinkHelper.m_ListClearedDelegate.Equals(handler))
@@ -468,13 +468,13 @@ namespace Interop.OasisCom
 									break;
 								}
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								return;
 							}
 						}
-						this.m_aEventSinkHelpers.RemoveAt(num);
+						this.m_aEventSinkHelpers.RemoveAt(index);
 						this.m_ConnectionPoint.Unadvise(dshareddataEvents_SinkHelper.m_dwCookie);
 						if (count <= 1)
 						{
@@ -509,9 +509,9 @@ namespace Interop.OasisCom
 				if (this.m_ConnectionPoint != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					for (int num = 0; num < count; num++)
+					for (int index = 0; index < count; index++)
 					{
-						DSharedDataEvents_SinkHelper sinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[num];
+						DSharedDataEvents_SinkHelper sinkHelper = (DSharedDataEvents_SinkHelper)this.m_aEventSinkHelpers[index];
 						this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 					}
 					Marshal.ReleaseComObject(this.m_ConnectionPoint);
