@@ -127,7 +127,7 @@ namespace Interop.OasisCom
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // These bytes form the same interface GUID that is declared on
             // DPersistentSharedDataEvents. The Guid byte-array constructor reads the first three
             // groups little-endian, which is why the leading bytes appear reversed here. If the
@@ -151,8 +151,8 @@ namespace Interop.OasisCom
                         78,
                         17});
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(
-                        ref g_IID_DPersistentSharedDataEvents, out tmp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+                        ref g_IID_DPersistentSharedDataEvents, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             // A fresh list is created on every Init. Init only runs when m_ConnectionPoint is
             // null, and the remove path nulls both fields together, so no live sinks are lost when
             // the list is replaced.
@@ -203,8 +203,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentListChangedDelegate != null)
-                                        && sink.m_PersistentListChangedDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentListChangedDelegate != null)
+                                        && sink.m_PersistentListChangedDelegate.Equals(handler)))
                             {
                                 // The sink is taken out of the list before Unadvise is called. If
                                 // Unadvise throws, the list no longer references the sink, even
@@ -274,8 +274,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentEntryAddedDelegate != null)
-                                        && sink.m_PersistentEntryAddedDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentEntryAddedDelegate != null)
+                                        && sink.m_PersistentEntryAddedDelegate.Equals(handler)))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
@@ -333,8 +333,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentEntryRemovedDelegate != null)
-                                        && sink.m_PersistentEntryRemovedDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentEntryRemovedDelegate != null)
+                                        && sink.m_PersistentEntryRemovedDelegate.Equals(handler)))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
@@ -392,8 +392,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentEntryChangedDelegate != null)
-                                        && sink.m_PersistentEntryChangedDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentEntryChangedDelegate != null)
+                                        && sink.m_PersistentEntryChangedDelegate.Equals(handler)))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
@@ -451,8 +451,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentEntryChangedAtDelegate != null)
-                                        && sink.m_PersistentEntryChangedAtDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentEntryChangedAtDelegate != null)
+                                        && sink.m_PersistentEntryChangedAtDelegate.Equals(handler)))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
@@ -510,8 +510,8 @@ namespace Interop.OasisCom
                         do
                         {
                             DPersistentSharedDataEvents_SinkHelper sink = ((DPersistentSharedDataEvents_SinkHelper)(m_aEventSinkHelpers[index]));
-                            if (((((sink.m_PersistentListClearedDelegate != null)
-                                        && sink.m_PersistentListClearedDelegate.Equals(handler)) == true)))
+                            if (((sink.m_PersistentListClearedDelegate != null)
+                                        && sink.m_PersistentListClearedDelegate.Equals(handler)))
                             {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(sink.m_dwCookie);
