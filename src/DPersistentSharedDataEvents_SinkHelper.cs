@@ -41,42 +41,42 @@ namespace Interop.OasisCom
 		/// <summary>
 		/// The entry string is passed through unchanged and may be null.
 		/// </summary>
-		public void PersistentEntryAdded(string a)
+		public void PersistentEntryAdded(string key)
 		{
 			DPersistentSharedDataEvents_PersistentEntryAddedEventHandler persistentEntryAddedDelegate = this.m_PersistentEntryAddedDelegate;
 			if (persistentEntryAddedDelegate != null)
 			{
-				persistentEntryAddedDelegate(a);
+				persistentEntryAddedDelegate(key);
 				return;
 			}
 		}
-		public void PersistentEntryRemoved(string a)
+		public void PersistentEntryRemoved(string key)
 		{
 			DPersistentSharedDataEvents_PersistentEntryRemovedEventHandler persistentEntryRemovedDelegate = this.m_PersistentEntryRemovedDelegate;
 			if (persistentEntryRemovedDelegate != null)
 			{
-				persistentEntryRemovedDelegate(a);
+				persistentEntryRemovedDelegate(key);
 				return;
 			}
 		}
-		public void PersistentEntryChanged(string a)
+		public void PersistentEntryChanged(string key)
 		{
 			DPersistentSharedDataEvents_PersistentEntryChangedEventHandler persistentEntryChangedDelegate = this.m_PersistentEntryChangedDelegate;
 			if (persistentEntryChangedDelegate != null)
 			{
-				persistentEntryChangedDelegate(a);
+				persistentEntryChangedDelegate(key);
 				return;
 			}
 		}
 		/// <summary>
 		/// The index is forwarded as received, with no range check.
 		/// </summary>
-		public void PersistentEntryChangedAt(int a)
+		public void PersistentEntryChangedAt(int position)
 		{
 			DPersistentSharedDataEvents_PersistentEntryChangedAtEventHandler persistentEntryChangedAtDelegate = this.m_PersistentEntryChangedAtDelegate;
 			if (persistentEntryChangedAtDelegate != null)
 			{
-				persistentEntryChangedAtDelegate(a);
+				persistentEntryChangedAtDelegate(position);
 				return;
 			}
 		}

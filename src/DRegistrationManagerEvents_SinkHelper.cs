@@ -20,14 +20,14 @@ namespace Interop.OasisCom
 		/// <summary>
 		/// Parameters are by ref, so values the handler writes go back to the COM caller.
 		/// </summary>
-		public void SafeToClose(ref short a, ref short b)
+		public void SafeToClose(ref short result, ref short UserInformed)
 		{
 			// Copied to a local so the null check and the call use the same delegate even if the
 			// field is reassigned.
 			DRegistrationManagerEvents_SafeToCloseEventHandler safeToCloseDelegate = this.m_SafeToCloseDelegate;
 			if (safeToCloseDelegate != null)
 			{
-				safeToCloseDelegate(ref a, ref b);
+				safeToCloseDelegate(ref result, ref UserInformed);
 				return;
 			}
 		}

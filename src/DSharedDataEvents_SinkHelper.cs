@@ -38,42 +38,42 @@ namespace Interop.OasisCom
 		/// <summary>
 		/// The string is passed through unchanged and may be null.
 		/// </summary>
-		public void EntryAdded(string a)
+		public void EntryAdded(string key)
 		{
 			DSharedDataEvents_EntryAddedEventHandler entryAddedDelegate = this.m_EntryAddedDelegate;
 			if (entryAddedDelegate != null)
 			{
-				entryAddedDelegate(a);
+				entryAddedDelegate(key);
 				return;
 			}
 		}
-		public void EntryRemoved(string a)
+		public void EntryRemoved(string key)
 		{
 			DSharedDataEvents_EntryRemovedEventHandler entryRemovedDelegate = this.m_EntryRemovedDelegate;
 			if (entryRemovedDelegate != null)
 			{
-				entryRemovedDelegate(a);
+				entryRemovedDelegate(key);
 				return;
 			}
 		}
-		public void EntryChanged(string a)
+		public void EntryChanged(string key)
 		{
 			DSharedDataEvents_EntryChangedEventHandler entryChangedDelegate = this.m_EntryChangedDelegate;
 			if (entryChangedDelegate != null)
 			{
-				entryChangedDelegate(a);
+				entryChangedDelegate(key);
 				return;
 			}
 		}
 		/// <summary>
 		/// The index is passed as received, with no range check.
 		/// </summary>
-		public void EntryChangedAt(int a)
+		public void EntryChangedAt(int position)
 		{
 			DSharedDataEvents_EntryChangedAtEventHandler entryChangedAtDelegate = this.m_EntryChangedAtDelegate;
 			if (entryChangedAtDelegate != null)
 			{
-				entryChangedAtDelegate(a);
+				entryChangedAtDelegate(position);
 				return;
 			}
 		}
